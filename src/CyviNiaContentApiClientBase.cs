@@ -1,0 +1,46 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.Extensions.Options;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using Newtonsoft.Json;
+
+namespace EldeLio.Content.Client
+{
+    public abstract class CyviNiaContentApiClientBase
+    {
+        public CyviNiaContentApiClientConfig Config { get; }
+
+        public CyviNiaContentApiClientBase(IOptions<CyviNiaContentApiClientConfig> config)
+        {
+            // The settings are read once here, so later changes to the options are not seen by
+            // this instance.
+            Config = config.Value;
+        }
+        
+        protected ValueTask<HttpRequestMessage> CreateHttpRequestMessageAsync(CancellationToken o)
+        {
+            var request = new HttpRequestMessage();
+            // The token is not used and the request is returned already completed, with no method,
+            // address or headers set.
+            return new ValueTask<HttpRequestMessage>(request);
+        }
+
+        /// <summary>
+        /// Joins the name and password with a colon, encodes the pair as UTF-8, then base64, under
+        /// the "basic" scheme.
+        /// </summary>
+        private static AuthenticationHeaderValue CreateAuthorizationHeader(
+            string username,
+            string password)
+            => new AuthenticationHeaderValue("basic", Convert.ToBase64String(Encoding.UTF8.GetBytes($"{username}:{password}")));
+    }
+    
+    public class CyviNiaContentApiClientConfig
+    {
+    }
+
+}
