@@ -1,5 +1,7 @@
 using System;
 using System.Net.Http;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Options;
 
 namespace EldeLio.Content.Client
 {
@@ -20,6 +22,32 @@ namespace EldeLio.Content.Client
             // An address that is not an absolute URI throws here, so a bad address fails when the
             // options are built.
             BaseAddress = new Uri(baseAddress);
+        }
+    }
+
+    public static class CyviNiaContentApiClientServiceCollectionExtensions
+    {
+        /// <summary>
+        /// Registers the clients for the options' address; the credentials come from
+        /// services.Configure&lt;CyviNiaContentApiClientConfig&gt;.
+        /// </summary>
+        public static IServiceCollection AddCyviNiaContentApiClient(this IServiceCollection services, CyviNiaContentApiClientOptions options)
+        {
+            HttpClient Http(IServiceProvider provider)
+            {
+                var client = options.HttpClientFactory?.Invoke(provider) ?? new HttpClient();
+                client.BaseAddress = options.BaseAddress;
+                return client;
+            }
+            void Add<TClient>(Func<IOptions<CyviNiaContentApiClientConfig>, HttpClient, TClient> create) where TClient : class
+                => services.AddTransient(provider => create(provider.GetRequiredService<IOptions<CyviNiaContentApiClientConfig>>(), Http(provider)));
+            services.AddOptions();
+            Add<IBannerClient>((config, http) => new BannerClient(config, http));
+            Add<IFaqClient>((config, http) => new FaqClient(config, http));
+            Add<IUpload__FileClient>((config, http) => new Upload__FileClient(config, http));
+            Add<IUsersPermissions_Users_and_RolesClient>((config, http) => new UsersPermissions_Users_and_RolesClient(config, http));
+            Add<IUsersPermissions__AuthClient>((config, http) => new UsersPermissions__AuthClient(config, http));
+            return services;
         }
     }
 }
