@@ -27,10 +27,7 @@ namespace EldeLio.Content.Client
 
     public static class CyviNiaContentApiClientServiceCollectionExtensions
     {
-        /// <summary>
-        /// Registers the clients for the options' address; the credentials come from
-        /// services.Configure&lt;CyviNiaContentApiClientConfig&gt;.
-        /// </summary>
+        /// <summary>Registers the clients; the credentials come from Configure&lt;CyviNiaContentApiClientConfig&gt;.</summary>
         public static IServiceCollection AddCyviNiaContentApiClient(this IServiceCollection services, CyviNiaContentApiClientOptions options)
         {
             HttpClient Http(IServiceProvider provider)

@@ -339,7 +339,6 @@ namespace EldeLio.Content.Client
         public System.Threading.Tasks.Task<Response2> SendEmailConfirmationAsync(Body6 body, System.Threading.CancellationToken cancellationToken) => SendAsync<Response2>("POST auth/send-email-confirmation", cancellationToken, body);
     }
 
-    /// <summary>An entry: its id and the attributes that the caller names.</summary>
     public partial class Entry
     {
         public long Id { get; set; }
@@ -539,7 +538,7 @@ namespace EldeLio.Content.Client
         public int StatusCode { get; private set; }
         public string Response { get; private set; }
         public EldeLioContentApiException(string message, int statusCode, string response)
-            : base(message + "\n\nStatus: " + statusCode + "\nResponse: \n" + response)
+            : base(message)
         {
             StatusCode = statusCode;
             Response = response;

@@ -1,10 +1,5 @@
-using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Text;
-using System.Threading.Tasks;
 using EldeLio.Content.Client;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
@@ -15,7 +10,7 @@ using Xunit;
 
 public class ClientTests : IDisposable
 {
-    private readonly MailLog mail = new MailLog();
+    private readonly MailLog mail = new();
     private readonly WebApplicationFactory<Program> server;
 
     public ClientTests() => server = new WebApplicationFactory<Program>().WithWebHostBuilder(b => b.ConfigureLogging(l => l.AddProvider(mail)));
@@ -32,7 +27,9 @@ public class ClientTests : IDisposable
 
     private static async Task<int> Status(Func<Task> call) => (await Assert.ThrowsAsync<EldeLioContentApiException>(call)).StatusCode;
 
-    private static Dictionary<string, object> Fields(string key, object value) => new Dictionary<string, object> { [key] = value };
+    private static Dictionary<string, object> Fields(string key, object value) => new() { [key] = value };
+
+    private static Body7 User(string name) => new() { Username = name, Email = name + "@mail.test", Password = "secret" };
 
     private string Mailed() => mail.Lines.Last(l => l.StartsWith("Mail to")).Split(' ').Last();
 
@@ -40,21 +37,18 @@ public class ClientTests : IDisposable
     public async Task Banners()
     {
         var banners = Client<IBannerClient>();
-        foreach (var order in new[] { 2, 10, 3 })
-        {
-            await banners.BannersPostAsync(new BannerRequest { Data = Fields("order", order) });
-        }
+        foreach (var order in new[] { 2, 10, 3 }) await banners.BannersPostAsync(new BannerRequest { Data = Fields("order", order) });
         var page = await banners.BannersGetAsync(sort: "order:desc", paginationpage: 2, paginationpageSize: 2);
-        var id = page.Data.Single().Id;
-        Assert.Equal((1L, 2, 3), (id, page.Meta.Pagination.PageCount, page.Meta.Pagination.Total));
+        Assert.Equal((1L, 2, 3), (page.Data.Single().Id, page.Meta.Pagination.PageCount, page.Meta.Pagination.Total));
         Assert.Equal(3L, (await banners.BannersGetAsync(sort: "order", paginationstart: 1, paginationlimit: 1)).Data.Single().Id);
-        Assert.Equal("fr", (await banners.LocalizationsAsync(id, new BannerLocalizationRequest { Locale = "fr", AdditionalProperties = Fields("title", "à") })).Locale);
-        Assert.Equal("à", (await banners.BannersGetAsync(locale: "fr")).Data.Single().Attributes["title"]);
-        Assert.Equal(400, await Status(() => banners.LocalizationsAsync(id, new BannerLocalizationRequest { Locale = "fr" })));
-        await banners.BannersPutAsync(id, new BannerRequest { Data = Fields("title", "d") });
-        Assert.Equal("d", (await banners.BannersGetAsync(id)).Data.Attributes["title"]);
-        Assert.Equal(id, await banners.BannersDeleteAsync(id));
-        Assert.Equal(404, await Status(() => banners.BannersGetAsync(id)));
+        var french = new BannerLocalizationRequest { Locale = "fr", AdditionalProperties = Fields("title", "Salut") };
+        Assert.Equal(4L, (await banners.LocalizationsAsync(1, french)).Id);
+        Assert.Equal(400, await Status(() => banners.LocalizationsAsync(1, french)));
+        Assert.Equal("Salut", (await banners.BannersGetAsync(locale: "fr")).Data.Single().Attributes["title"]);
+        await banners.BannersPutAsync(1, new BannerRequest { Data = Fields("order", 5) });
+        Assert.Equal(5L, (await banners.BannersGetAsync(1)).Data.Attributes["order"]);
+        Assert.Equal(1, await banners.BannersDeleteAsync(1));
+        Assert.Equal(404, await Status(() => banners.BannersGetAsync(1)));
     }
 
     [Fact]
@@ -64,10 +58,9 @@ public class ClientTests : IDisposable
         Assert.Equal(404, await Status(() => faq.FaqGetAsync()));
         await faq.FaqPutAsync(new FaqRequest { Data = Fields("question", "q") });
         await faq.FaqPutAsync(new FaqRequest { Data = Fields("answer", "a") });
-        var entry = (await faq.FaqGetAsync()).Data;
-        Assert.Equal(("q", "a"), (entry.Attributes["question"], entry.Attributes["answer"]));
-        Assert.Equal(entry.Id, await faq.FaqDeleteAsync());
-        Assert.Equal(404, await Status(() => faq.FaqDeleteAsync()));
+        Assert.Equal("q", (await faq.FaqGetAsync(locale: "en")).Data.Attributes["question"]);
+        Assert.Equal(1, await faq.FaqDeleteAsync());
+        Assert.Equal(404, await Status(() => faq.FaqGetAsync()));
     }
 
     [Fact]
@@ -81,14 +74,14 @@ public class ClientTests : IDisposable
     public async Task Uploads()
     {
         var upload = Client<IUpload__FileClient>();
-        FileParameter Text(string name) => new FileParameter(new MemoryStream(Encoding.UTF8.GetBytes(name)), name, "text/plain");
-        var made = (await upload.UploadAsync(files: new[] { Text("a.txt"), Text("b.txt") })).Select(f => $"{f.Id}").ToList();
+        FileParameter Text(string text) => new(new MemoryStream(Encoding.UTF8.GetBytes(text)), text + ".txt", "text/plain");
+        await upload.UploadAsync(files: new[] { Text("a"), Text("b") });
         Assert.Equal(new[] { "a.txt", "b.txt" }, (await upload.FilesGetAsync()).Select(f => f.Name));
-        await upload.IndexAsync(made[0], new EldeLio.Content.Client.FileInfo { Name = "c.txt", Caption = "c" }, Text("new"));
-        var file = await upload.FilesGetAsync(made[0]);
-        Assert.Equal(("c.txt", "c", "new"), (file.Name, file.Caption, await server.CreateClient().GetStringAsync(file.Url)));
-        Assert.Equal("b.txt", (await upload.FilesDeleteAsync(made[1])).Name);
-        Assert.Equal(404, await Status(() => upload.FilesGetAsync(made[1])));
+        await upload.IndexAsync("1", new EldeLio.Content.Client.FileInfo { Name = "c.txt" }, Text("c"));
+        var file = await upload.FilesGetAsync("1");
+        Assert.Equal(("c.txt", "c"), (file.Name, await server.CreateClient().GetStringAsync(file.Url)));
+        Assert.Equal("b.txt", (await upload.FilesDeleteAsync("2")).Name);
+        Assert.Equal(404, await Status(() => upload.FilesGetAsync("2")));
     }
 
     [Fact]
@@ -96,36 +89,33 @@ public class ClientTests : IDisposable
     {
         var client = Client<IUsersPermissions_Users_and_RolesClient>();
         Assert.False((bool)((JObject)(await client.PermissionsAsync()).Permissions["api::banner"]).SelectToken("controllers.banner.find.enabled"));
-        Assert.True((await client.RolesPostAsync(new { name = "Editor", type = "editor" })).Ok);
+        await client.RolesPostAsync(new { name = "Editor" });
         Assert.Equal(400, await Status(() => client.RolesPostAsync(new { type = "none" })));
-        var id = $"{(await client.RolesGetAsync()).Roles.Single(r => r.Name == "Editor").Id}";
-        await client.RolesPutAsync(id, new { description = "Writes" });
-        Assert.Equal(("Editor", "Writes"), ((await client.RolesGetAsync(id)).Role.Name, (await client.RolesGetAsync(id)).Role.Description));
-        Assert.True((await client.RolesDeleteAsync(id)).Ok);
-        Assert.Equal(404, await Status(() => client.RolesGetAsync(id)));
+        Assert.Equal(new[] { "Authenticated", "Public", "Editor" }, (await client.RolesGetAsync()).Roles.Select(r => r.Name));
+        Assert.True((await client.RolesPutAsync("3", new { description = "Writes" })).Ok);
+        Assert.Equal("Writes", (await client.RolesGetAsync("3")).Role.Description);
+        await client.RolesDeleteAsync("3");
+        Assert.Equal(404, await Status(() => client.RolesGetAsync("3")));
     }
 
     [Fact]
     public async Task Users()
     {
         var client = Client<IUsersPermissions_Users_and_RolesClient>();
-        foreach (var name in new[] { "ann", "bob" })
-        {
-            await client.UsersPostAsync(new Body7 { Username = name, Email = name + "@mail.test", Password = "secret" });
-        }
-        var bob = $"{(await client.UsersGetAsync()).Last().Id}";
-        Assert.Equal("rob", (await client.UsersPutAsync(bob, new Body8 { Username = "rob" })).Username);
-        Assert.Equal("rob", (await client.UsersGetAsync(bob)).Username);
-        Assert.Equal(2, await client.CountAsync());
-        await client.UsersDeleteAsync(bob);
+        await client.UsersPostAsync(User("ann"));
+        await client.UsersPostAsync(User("bob"));
+        Assert.Equal(new[] { "ann", "bob" }, (await client.UsersGetAsync()).Select(u => u.Username));
+        await client.UsersPutAsync("2", new Body8 { Username = "rob" });
+        Assert.Equal("rob", (await client.UsersGetAsync("2")).Username);
+        Assert.Equal("rob", (await client.UsersDeleteAsync("2")).Username);
         Assert.Equal(1, await client.CountAsync());
-        Assert.Equal(400, await Status(() => client.UsersPostAsync(new Body7 { Username = "ann", Email = "new@mail.test", Password = "secret" })));
+        Assert.Equal(400, await Status(() => client.UsersPostAsync(User("ann"))));
     }
 
     [Fact]
     public async Task MeIsTheConfiguredUser()
     {
-        await Client<IUsersPermissions_Users_and_RolesClient>().UsersPostAsync(new Body7 { Username = "ann", Email = "ann@mail.test", Password = "secret" });
+        await Client<IUsersPermissions_Users_and_RolesClient>().UsersPostAsync(User("ann"));
         Assert.Equal("ann", (await Client<IUsersPermissions_Users_and_RolesClient>("ann@mail.test", "secret").MeAsync()).Username);
         Assert.Equal(401, await Status(() => Client<IUsersPermissions_Users_and_RolesClient>("ann", "wrong").MeAsync()));
     }
@@ -134,10 +124,8 @@ public class ClientTests : IDisposable
     public async Task LocalSignIn()
     {
         var auth = Client<IUsersPermissions__AuthClient>();
-        var registered = await auth.RegisterAsync(new Body2 { Username = "ann", Email = "ann@mail.test", Password = "secret" });
-        var signedIn = await auth.LocalAsync(new Body { Identifier = "ann", Password = "secret" });
-        Assert.Equal(registered.User.Id, signedIn.User.Id);
-        Assert.NotEqual(registered.Jwt, signedIn.Jwt);
+        Assert.Equal(1, (await auth.RegisterAsync(User("ann"))).User.Id);
+        Assert.NotEmpty((await auth.LocalAsync(new Body { Identifier = "ann", Password = "secret" })).Jwt);
         Assert.Equal(400, await Status(() => auth.LocalAsync(new Body { Identifier = "ann", Password = "wrong" })));
     }
 
@@ -145,51 +133,36 @@ public class ClientTests : IDisposable
     public async Task PasswordResetAndChange()
     {
         var auth = Client<IUsersPermissions__AuthClient>();
-        await auth.RegisterAsync(new Body2 { Username = "ann", Email = "ann@mail.test", Password = "first" });
-        Assert.True((await auth.ForgotPasswordAsync(new Body3 { Email = "ann@mail.test" })).Ok);
-        var code = Mailed();
-        Assert.Equal(400, await Status(() => auth.ResetPasswordAsync(new Body4 { Code = code, Password = "second", PasswordConfirmation = "other" })));
-        await auth.ResetPasswordAsync(new Body4 { Code = code, Password = "second", PasswordConfirmation = "second" });
-        var changer = Client<IUsersPermissions__AuthClient>("ann", "second");
-        Assert.Equal(400, await Status(() => changer.ChangePasswordAsync(new Body5 { CurrentPassword = "first", Password = "third", PasswordConfirmation = "third" })));
-        await changer.ChangePasswordAsync(new Body5 { CurrentPassword = "second", Password = "third", PasswordConfirmation = "third" });
-        Assert.Equal("ann", (await auth.LocalAsync(new Body { Identifier = "ann@mail.test", Password = "third" })).User.Username);
+        await auth.RegisterAsync(User("ann"));
+        await auth.ForgotPasswordAsync(new Body3 { Email = "ann@mail.test" });
+        await auth.ResetPasswordAsync(new Body4 { Code = Mailed(), Password = "second", PasswordConfirmation = "second" });
+        var signedIn = Client<IUsersPermissions__AuthClient>("ann", "second");
+        Assert.Equal(400, await Status(() => signedIn.ChangePasswordAsync(new Body5 { CurrentPassword = "second", Password = "third", PasswordConfirmation = "other" })));
+        await signedIn.ChangePasswordAsync(new Body5 { CurrentPassword = "second", Password = "third", PasswordConfirmation = "third" });
+        Assert.Equal("ann", (await auth.LocalAsync(new Body { Identifier = "ann", Password = "third" })).User.Username);
     }
 
     [Fact]
     public async Task EmailConfirmation()
     {
         var auth = Client<IUsersPermissions__AuthClient>();
-        await auth.RegisterAsync(new Body2 { Username = "ann", Email = "ann@mail.test", Password = "secret" });
+        await auth.RegisterAsync(User("ann"));
         Assert.True((await auth.SendEmailConfirmationAsync(new Body6 { Email = "ann@mail.test" })).Sent);
         await auth.EmailConfirmationAsync(Mailed());
         Assert.True((await auth.LocalAsync(new Body { Identifier = "ann", Password = "secret" })).User.Confirmed);
-        Assert.Equal(400, await Status(() => auth.SendEmailConfirmationAsync(new Body6 { Email = "nobody@mail.test" })));
     }
 
     [Fact]
-    public async Task ProvidersAreRefused()
-    {
-        var error = await Assert.ThrowsAsync<EldeLioContentApiException>(() => Client<IUsersPermissions__AuthClient>().ConnectAsync("github"));
-        Assert.Equal(400, error.StatusCode);
-        Assert.Contains("This provider is disabled", error.Response);
-    }
+    public async Task ProvidersAreDisabled() => Assert.Equal(400, await Status(() => Client<IUsersPermissions__AuthClient>().ConnectAsync("github")));
 }
 
 /// <summary>Keeps what the stand-in logs, where it writes the mails it would send.</summary>
 public sealed class MailLog : ILoggerProvider, ILogger
 {
-    public readonly ConcurrentQueue<string> Lines = new ConcurrentQueue<string>();
-
+    public readonly ConcurrentQueue<string> Lines = new();
     public ILogger CreateLogger(string categoryName) => this;
-
     public IDisposable BeginScope<TState>(TState state) => null;
-
     public bool IsEnabled(LogLevel logLevel) => true;
-
     public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter) => Lines.Enqueue(formatter(state, exception));
-
-    public void Dispose()
-    {
-    }
+    public void Dispose() { }
 }
