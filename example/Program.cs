@@ -7,14 +7,11 @@ using Microsoft.Extensions.DependencyInjection;
 var services = new ServiceCollection();
 services.AddCyviNiaContentApiClient(new CyviNiaContentApiClientOptions(args[0]));
 var banners = services.BuildServiceProvider().GetRequiredService<IBannerClient>();
-foreach (var title in new[] { "Welcome", "Summer sale" })
+foreach (var title in new[] { "Welcome", "Sale" })
 {
-    var made = await banners.BannersPostAsync(new BannerRequest { Data = new Dictionary<string, object> { ["title"] = title } });
-    Console.WriteLine($"Created banner {made.Data.Id}: {title}");
+    await banners.BannersPostAsync(new BannerRequest { Data = new Dictionary<string, object> { ["title"] = title } });
 }
-var list = await banners.BannersGetAsync(sort: "title");
-foreach (var banner in list.Data)
+foreach (var banner in (await banners.BannersGetAsync()).Data)
 {
-    Console.WriteLine($"Banner {banner.Id}: {banner.Attributes["title"]} ({banner.Attributes["locale"]})");
+    Console.WriteLine($"Banner {banner.Id}: {banner.Attributes["title"]}");
 }
-Console.WriteLine($"{list.Meta.Pagination.Total} banners in all");

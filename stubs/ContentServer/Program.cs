@@ -1,4 +1,4 @@
-// Stand-in for the real content server, which can't be had here: the REST API of ../shared/CONTRACT.md, in memory. Mail and third-party sign-in are not rebuilt.
+// Stand-in for the real content server: its REST API (../shared/CONTRACT.md) in memory. Mail and third-party sign-in are not rebuilt.
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json.Nodes;
@@ -99,13 +99,12 @@ api.MapDelete("upload/files/{id:int}", (int id) => Answer(files.Remove(id, out v
 api.MapGet("users-permissions/permissions", () =>
 {
     var permissions = new JsonObject();
-    foreach (var endpoint in ((IEndpointRouteBuilder)app).DataSources.SelectMany(d => d.Endpoints).OfType<RouteEndpoint>().Where(e => e.RoutePattern.RawText.StartsWith("/api/")))
+    foreach (var route in ((IEndpointRouteBuilder)app).DataSources.SelectMany(d => d.Endpoints).Select(e => $"{e.DisplayName}".Split(' ', '/')).Where(r => r.Length > 4 && r[3] == "api"))
     {
-        var words = endpoint.RoutePattern.RawText.Split('/').Skip(2).Where(w => !w.StartsWith('{')).ToList();
-        var name = words[0].TrimEnd('s');
-        var verb = endpoint.Metadata.GetMetadata<HttpMethodMetadata>().HttpMethods[0] switch { "GET" => endpoint.RoutePattern.Parameters.Count > 0 ? "findOne" : "find", "POST" => "create", "PUT" => "update", _ => "delete" };
+        var name = route[4].TrimEnd('s');
+        var verb = route[1] switch { "GET" => route[^1].StartsWith('{') ? "findOne" : "find", "POST" => "create", "PUT" => "update", _ => "delete" };
         var controller = (permissions["api::" + name] ??= new JsonObject { ["controllers"] = new JsonObject { [name] = new JsonObject() } })["controllers"][name];
-        controller[string.Join(".", words.Skip(1).Append(verb))] = new JsonObject { ["enabled"] = false, ["policy"] = "" };
+        controller[string.Join(".", route.Skip(5).Where(w => !w.StartsWith('{')).Append(verb))] = new JsonObject { ["enabled"] = false, ["policy"] = "" };
     }
     return new { permissions };
 });
@@ -132,7 +131,7 @@ IResult SignIn(JsonObject user, string password = null)
 IResult Register(JsonObject body, Func<JsonObject, IResult> answer)
 {
     string username = $"{body["username"]}", email = $"{body["email"]}", password = $"{body["password"]}";
-    if (username == "" || email == "" || password == "") return Fail(400, "Username, email and password are needed");
+    if (new[] { username, email, password }.Contains("")) return Fail(400, "Username, email and password are needed");
     if (Find(username) != null || Find(email) != null) return Fail(400, "Email or Username are already taken");
     var user = users.Add(new() { ["username"] = username, ["email"] = email, ["provider"] = "local", ["confirmed"] = false, ["blocked"] = false });
     passwords[(int)user["id"]] = password;
