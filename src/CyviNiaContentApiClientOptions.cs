@@ -43,7 +43,6 @@ namespace EldeLio.Content.Client
             Add<IFaqClient>((config, http) => new FaqClient(config, http));
             Add<IUpload__FileClient>((config, http) => new Upload__FileClient(config, http));
             Add<IUsersPermissions_Users_and_RolesClient>((config, http) => new UsersPermissions_Users_and_RolesClient(config, http));
-            Add<IUsersPermissions__AuthClient>((config, http) => new UsersPermissions__AuthClient(config, http));
             return services;
         }
     }

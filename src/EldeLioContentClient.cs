@@ -326,19 +326,6 @@ namespace EldeLio.Content.Client
         public System.Threading.Tasks.Task<double> CountAsync(System.Threading.CancellationToken cancellationToken) => SendAsync<double>("GET users/count", cancellationToken);
     }
 
-    public partial class UsersPermissions__AuthClient(Microsoft.Extensions.Options.IOptions<CyviNiaContentApiClientConfig> config, System.Net.Http.HttpClient httpClient) : CyviNiaContentApiClientBase(config, httpClient), IUsersPermissions__AuthClient
-    {
-        public System.Threading.Tasks.Task<Error> ConnectAsync(string provider, System.Threading.CancellationToken cancellationToken) => SendAsync<Error>("GET connect/" + Format(provider), cancellationToken);
-        public System.Threading.Tasks.Task<UsersPermissionsUserRegistration> LocalAsync(Body body, System.Threading.CancellationToken cancellationToken) => SendAsync<UsersPermissionsUserRegistration>("POST auth/local", cancellationToken, body);
-        public System.Threading.Tasks.Task<UsersPermissionsUserRegistration> RegisterAsync(Body2 body, System.Threading.CancellationToken cancellationToken) => SendAsync<UsersPermissionsUserRegistration>("POST auth/local/register", cancellationToken, body);
-        public System.Threading.Tasks.Task<UsersPermissionsUserRegistration> CallbackAsync(string provider, System.Threading.CancellationToken cancellationToken) => SendAsync<UsersPermissionsUserRegistration>("GET auth/" + Format(provider) + "/callback", cancellationToken);
-        public System.Threading.Tasks.Task<Response> ForgotPasswordAsync(Body3 body, System.Threading.CancellationToken cancellationToken) => SendAsync<Response>("POST auth/forgot-password", cancellationToken, body);
-        public System.Threading.Tasks.Task<UsersPermissionsUserRegistration> ResetPasswordAsync(Body4 body, System.Threading.CancellationToken cancellationToken) => SendAsync<UsersPermissionsUserRegistration>("POST auth/reset-password", cancellationToken, body);
-        public System.Threading.Tasks.Task<UsersPermissionsUserRegistration> ChangePasswordAsync(Body5 body, System.Threading.CancellationToken cancellationToken) => SendAsync<UsersPermissionsUserRegistration>("POST auth/change-password", cancellationToken, body);
-        public System.Threading.Tasks.Task<Error> EmailConfirmationAsync(string confirmation, System.Threading.CancellationToken cancellationToken) => SendAsync<Error>("GET auth/email-confirmation", cancellationToken, null, ("confirmation", confirmation));
-        public System.Threading.Tasks.Task<Response2> SendEmailConfirmationAsync(Body6 body, System.Threading.CancellationToken cancellationToken) => SendAsync<Response2>("POST auth/send-email-confirmation", cancellationToken, body);
-    }
-
     public partial class Entry
     {
         public long Id { get; set; }

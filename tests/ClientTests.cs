@@ -1,15 +1,13 @@
 using System.Text;
 using EldeLio.Content.Client;
-using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Logging.Testing;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
 public class ClientTests : IDisposable
 {
-    private readonly WebApplicationFactory<Program> server = new WebApplicationFactory<Program>().WithWebHostBuilder(b => b.ConfigureServices(s => s.AddFakeLogging()));
+    private readonly WebApplicationFactory<Program> server = new WebApplicationFactory<Program>();
 
     public void Dispose() => server.Dispose();
 
@@ -26,8 +24,6 @@ public class ClientTests : IDisposable
     private static Dictionary<string, object> Fields(string key, object value) => new() { [key] = value };
 
     private static Body7 User(string name) => new() { Username = name, Email = name + "@mail.test", Password = "secret" };
-
-    private string Mailed() => server.Services.GetFakeLogCollector().GetSnapshot().Last(r => r.Message.StartsWith("Mail to")).Message.Split(' ').Last();
 
     [Fact]
     public async Task Banners()
@@ -109,38 +105,4 @@ public class ClientTests : IDisposable
         await Client<IUsersPermissions_Users_and_RolesClient>().UsersPostAsync(User("ann"));
         Assert.Equal("ann", (await Client<IUsersPermissions_Users_and_RolesClient>("ann@mail.test", "secret").MeAsync()).Username);
     }
-
-    [Fact]
-    public async Task LocalSignIn()
-    {
-        var auth = Client<IUsersPermissions__AuthClient>();
-        Assert.Equal(1, (await auth.RegisterAsync(User("ann"))).User.Id);
-        Assert.NotEmpty((await auth.LocalAsync(new Body { Identifier = "ann", Password = "secret" })).Jwt);
-        Assert.Equal(400, await Status(() => auth.LocalAsync(new Body { Identifier = "ann", Password = "wrong" })));
-    }
-
-    [Fact]
-    public async Task PasswordResetAndChange()
-    {
-        var auth = Client<IUsersPermissions__AuthClient>();
-        await auth.RegisterAsync(User("ann"));
-        await auth.ForgotPasswordAsync(new Body3 { Email = "ann@mail.test" });
-        await auth.ResetPasswordAsync(new Body4 { Code = Mailed(), Password = "second", PasswordConfirmation = "second" });
-        var signedIn = Client<IUsersPermissions__AuthClient>("ann", "second");
-        await signedIn.ChangePasswordAsync(new Body5 { CurrentPassword = "second", Password = "third", PasswordConfirmation = "third" });
-        Assert.Equal("ann", (await auth.LocalAsync(new Body { Identifier = "ann", Password = "third" })).User.Username);
-    }
-
-    [Fact]
-    public async Task EmailConfirmation()
-    {
-        var auth = Client<IUsersPermissions__AuthClient>();
-        await auth.RegisterAsync(User("ann"));
-        Assert.True((await auth.SendEmailConfirmationAsync(new Body6 { Email = "ann@mail.test" })).Sent);
-        await auth.EmailConfirmationAsync(Mailed());
-        Assert.True((await auth.LocalAsync(new Body { Identifier = "ann", Password = "secret" })).User.Confirmed);
-    }
-
-    [Fact]
-    public async Task ProvidersAreDisabled() => Assert.Equal(400, await Status(() => Client<IUsersPermissions__AuthClient>().ConnectAsync("github")));
 }

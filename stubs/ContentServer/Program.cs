@@ -1,4 +1,4 @@
-// Stand-in for the real content server: its REST API (../shared/CONTRACT.md) in memory. Mail and third-party sign-in are not rebuilt.
+// Stand-in for the real content server: its REST API (../shared/CONTRACT.md) in memory.
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json.Nodes;
@@ -12,8 +12,6 @@ JsonObject faq = null;
 Store files = new(), users = new(), roles = new();
 var bytes = new Dictionary<int, byte[]>();
 var passwords = new Dictionary<int, string>();
-var resetCodes = new Dictionary<string, JsonObject>();
-var confirmations = new Dictionary<string, JsonObject>();
 var ok = new { ok = true };
 roles.Add(new() { ["name"] = "Authenticated", ["description"] = "Signed-in users", ["type"] = "authenticated", ["nb_users"] = 0 });
 roles.Add(new() { ["name"] = "Public", ["description"] = "Everyone", ["type"] = "public", ["nb_users"] = 0 });
@@ -110,47 +108,41 @@ api.MapGet("users-permissions/permissions", () =>
 });
 api.MapGet("users-permissions/roles", () => new { roles = roles.Values });
 api.MapGet("users-permissions/roles/{id:int}", (int id) => Answer(roles.TryGetValue(id, out var role) ? new { role } : null));
-api.MapPost("users-permissions/roles", (JsonObject body) => body["name"] == null ? Fail(400, "A role needs a name") : Answer(roles.Add(Merge(new() { ["nb_users"] = 0 }, body)) != null ? ok : null));
-api.MapPut("users-permissions/roles/{id:int}", (int id, JsonObject body) => Answer(roles.TryGetValue(id, out var role) && Merge(role, body) != null ? ok : null));
+api.MapPost("users-permissions/roles", (JsonObject body) =>
+{
+    if (body["name"] == null) return Fail(400, "A role needs a name");
+    roles.Add(Merge(new() { ["nb_users"] = 0 }, body));
+    return Results.Json(ok);
+});
+api.MapPut("users-permissions/roles/{id:int}", (int id, JsonObject body) =>
+{
+    if (!roles.TryGetValue(id, out var role)) return Answer(null);
+    Merge(role, body);
+    return Results.Json(ok);
+});
 api.MapDelete("users-permissions/roles/{id:int}", (int id) => Answer(roles.Remove(id) ? ok : null));
 
 JsonObject Find(string identifier) => users.Values.FirstOrDefault(u => $"{u["username"]}" == identifier || $"{u["email"]}" == identifier);
-JsonObject Check(string identifier, string password) => Find(identifier) is { } user && passwords[(int)user["id"]] == password ? user : null;
 JsonObject Caller(HttpRequest request)
 {
     var header = $"{request.Headers.Authorization}";
     var pair = header.StartsWith("basic ", StringComparison.OrdinalIgnoreCase) ? Encoding.UTF8.GetString(Convert.FromBase64String(header[6..])).Split(':', 2) : [];
-    return pair.Length == 2 ? Check(pair[0], pair[1]) : null;
-}
-string Token() => Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
-IResult SignIn(JsonObject user, string password = null)
-{
-    passwords[(int)user["id"]] = password ?? passwords[(int)user["id"]];
-    return Results.Json(new { jwt = Token(), user });
-}
-IResult Register(JsonObject body, Func<JsonObject, IResult> answer)
-{
-    string username = $"{body["username"]}", email = $"{body["email"]}", password = $"{body["password"]}";
-    if (new[] { username, email, password }.Contains("")) return Fail(400, "Username, email and password are needed");
-    if (Find(username) != null || Find(email) != null) return Fail(400, "Email or Username are already taken");
-    var user = users.Add(new() { ["username"] = username, ["email"] = email, ["provider"] = "local", ["confirmed"] = false, ["blocked"] = false });
-    passwords[(int)user["id"]] = password;
-    return answer(user);
-}
-IResult Mail(Dictionary<string, JsonObject> codes, JsonObject body, string text, object answer)
-{
-    if (Find($"{body["email"]}") is not { } user) return answer == ok ? Results.Json(ok) : Fail(400, "No user with this email");
-    var code = Token();
-    codes[code] = user;
-    app.Logger.LogInformation("Mail to {Email}: {Text} {Code}", user["email"], text, code);
-    return Results.Json(answer);
+    return pair.Length == 2 && Find(pair[0]) is { } user && passwords[(int)user["id"]] == pair[1] ? user : null;
 }
 
 api.MapGet("users", () => users.Values);
 api.MapGet("users/me", (HttpRequest request) => Caller(request) is { } user ? Results.Json(user) : Fail(401, "Missing or invalid credentials"));
 api.MapGet("users/count", () => users.Count);
 api.MapGet("users/{id:int}", (int id) => Answer(users.GetValueOrDefault(id)));
-api.MapPost("users", (JsonObject body) => Register(body, user => Results.Json(user, statusCode: 201)));
+api.MapPost("users", (JsonObject body) =>
+{
+    string username = $"{body["username"]}", email = $"{body["email"]}", password = $"{body["password"]}";
+    if (new[] { username, email, password }.Contains("")) return Fail(400, "Username, email and password are needed");
+    if (Find(username) != null || Find(email) != null) return Fail(400, "Email or Username are already taken");
+    var user = users.Add(new() { ["username"] = username, ["email"] = email, ["provider"] = "local", ["confirmed"] = false, ["blocked"] = false });
+    passwords[(int)user["id"]] = password;
+    return Results.Json(user, statusCode: 201);
+});
 api.MapPut("users/{id:int}", (int id, JsonObject body) =>
 {
     if (!users.TryGetValue(id, out var user)) return Answer(null);
@@ -158,27 +150,6 @@ api.MapPut("users/{id:int}", (int id, JsonObject body) =>
     return Results.Json(Merge(user, body));
 });
 api.MapDelete("users/{id:int}", (int id) => Answer(users.Remove(id, out var user) ? user : null));
-
-api.MapPost("auth/local", (JsonObject body) => Check($"{body["identifier"]}", $"{body["password"]}") is { } user ? SignIn(user) : Fail(400, "Invalid identifier or password"));
-api.MapPost("auth/local/register", (JsonObject body) => Register(body, user => SignIn(user)));
-api.MapPost("auth/forgot-password", (JsonObject body) => Mail(resetCodes, body, "reset your password with the code", ok));
-api.MapPost("auth/send-email-confirmation", (JsonObject body) => Mail(confirmations, body, "confirm your email with the confirmation", new { email = $"{body["email"]}", sent = true }));
-api.MapPost("auth/reset-password", (JsonObject body) =>
-    $"{body["password"]}" != $"{body["passwordConfirmation"]}" || !resetCodes.Remove($"{body["code"]}", out var user) ? Fail(400, "Wrong code or passwords that differ") : SignIn(user, $"{body["password"]}"));
-api.MapPost("auth/change-password", (HttpRequest request, JsonObject body) =>
-    Caller(request) is not { } user ? Fail(401, "Missing or invalid credentials")
-    : passwords[(int)user["id"]] != $"{body["currentPassword"]}" || $"{body["password"]}" != $"{body["passwordConfirmation"]}" ? Fail(400, "Wrong current password or passwords that differ")
-    : SignIn(user, $"{body["password"]}"));
-api.MapGet("auth/email-confirmation", (HttpRequest request) =>
-{
-    if (!confirmations.Remove($"{request.Query["confirmation"]}", out var user)) return Fail(400, "Invalid token");
-    user["confirmed"] = true;
-    return Results.Redirect("/", true);
-});
-app.MapGet("/", () => new { });
-IResult Disabled() => Fail(400, "This provider is disabled");
-api.MapGet("connect/{provider}", Disabled);
-api.MapGet("auth/{provider}/callback", Disabled);
 
 app.Run();
 
