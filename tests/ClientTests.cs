@@ -11,10 +11,10 @@ public class ClientTests : IDisposable
 
     public void Dispose() => server.Dispose();
 
-    private T Client<T>(string username = null, string password = null)
+    private T Client<T>(string username = null, string password = null, string address = "http://localhost/api/")
     {
         var services = new ServiceCollection();
-        services.AddCyviNiaContentApiClient(new CyviNiaContentApiClientOptions("http://localhost/api/") { HttpClientFactory = _ => server.CreateClient() });
+        services.AddCyviNiaContentApiClient(new CyviNiaContentApiClientOptions(address) { HttpClientFactory = _ => server.CreateClient() });
         services.Configure<CyviNiaContentApiClientConfig>(c => (c.Username, c.Password) = (username, password));
         return services.BuildServiceProvider().GetRequiredService<T>();
     }
@@ -45,7 +45,7 @@ public class ClientTests : IDisposable
     [Fact]
     public async Task Faq()
     {
-        var faq = Client<IFaqClient>();
+        var faq = Client<IFaqClient>(address: "http://localhost/api");
         await faq.FaqPutAsync(new FaqRequest { Data = Fields("question", "q") });
         await faq.FaqPutAsync(new FaqRequest { Data = Fields("answer", "a") });
         Assert.Equal("q", (await faq.FaqGetAsync(locale: "en")).Data.Attributes["question"]);
