@@ -30,19 +30,18 @@ namespace EldeLio.Content.Client
         /// <summary>Registers the clients; the credentials come from Configure&lt;CyviNiaContentApiClientConfig&gt;.</summary>
         public static IServiceCollection AddCyviNiaContentApiClient(this IServiceCollection services, CyviNiaContentApiClientOptions options)
         {
-            HttpClient Http(IServiceProvider provider)
+            CyviNiaContentApiClient Create(IServiceProvider provider)
             {
                 var client = options.HttpClientFactory?.Invoke(provider) ?? new HttpClient();
                 client.BaseAddress = options.BaseAddress;
-                return client;
+                return new CyviNiaContentApiClient(provider.GetRequiredService<IOptions<CyviNiaContentApiClientConfig>>(), client);
             }
-            void Add<TClient>(Func<IOptions<CyviNiaContentApiClientConfig>, HttpClient, TClient> create) where TClient : class
-                => services.AddTransient(provider => create(provider.GetRequiredService<IOptions<CyviNiaContentApiClientConfig>>(), Http(provider)));
             services.AddOptions();
-            Add<IBannerClient>((config, http) => new BannerClient(config, http));
-            Add<IFaqClient>((config, http) => new FaqClient(config, http));
-            Add<IUpload__FileClient>((config, http) => new Upload__FileClient(config, http));
-            Add<IUsersPermissions_Users_and_RolesClient>((config, http) => new UsersPermissions_Users_and_RolesClient(config, http));
+            services.AddTransient<IBannerClient>(Create);
+            services.AddTransient<IFaqClient>(Create);
+            services.AddTransient<IUpload__FileClient>(Create);
+            services.AddTransient<IUsersPermissions_Users_and_RolesClient>(Create);
+            services.AddTransient<IUsersPermissions__AuthClient>(Create);
             return services;
         }
     }
