@@ -7,11 +7,6 @@ using Microsoft.Extensions.DependencyInjection;
 var services = new ServiceCollection();
 services.AddCyviNiaContentApiClient(new CyviNiaContentApiClientOptions(args[0]));
 var banners = services.BuildServiceProvider().GetRequiredService<IBannerClient>();
-foreach (var title in new[] { "Welcome", "Sale" })
-{
-    await banners.BannersPostAsync(new BannerRequest { Data = new Dictionary<string, object> { ["title"] = title } });
-}
-foreach (var banner in (await banners.BannersGetAsync()).Data)
-{
-    Console.WriteLine($"Banner {banner.Id}: {banner.Attributes["title"]}");
-}
+foreach (var title in new[] { "Welcome", "Sale" }) await banners.BannersPostAsync(new BannerRequest { Data = new Dictionary<string, object> { ["title"] = title } });
+foreach (var banner in (await banners.BannersGetAsync()).Data) Console.WriteLine($"Banner {banner.Id}: {banner.Attributes["title"]}");
+

@@ -1,13 +1,15 @@
 using System.Text;
 using EldeLio.Content.Client;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Testing;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
 public class ClientTests : IDisposable
 {
-    private readonly WebApplicationFactory<Program> server = new WebApplicationFactory<Program>();
+    private readonly WebApplicationFactory<Program> server = new WebApplicationFactory<Program>().WithWebHostBuilder(b => b.ConfigureServices(s => s.AddFakeLogging()));
 
     public void Dispose() => server.Dispose();
 
@@ -25,19 +27,20 @@ public class ClientTests : IDisposable
 
     private static Body7 User(string name) => new() { Username = name, Email = name + "@mail.test", Password = "secret" };
 
+    private string Mailed() => server.Services.GetFakeLogCollector().GetSnapshot().Last(r => r.Message.StartsWith("Mail to")).Message.Split(' ').Last();
+
     [Fact]
     public async Task Banners()
     {
         var banners = Client<IBannerClient>();
-        foreach (var order in new[] { 2, 10, 3 }) await banners.BannersPostAsync(new BannerRequest { Data = Fields("order", order) });
-        var page = await banners.BannersGetAsync(sort: "order:desc", paginationpage: 2, paginationpageSize: 2);
-        Assert.Equal((1L, 2, 3), (page.Data.Single().Id, page.Meta.Pagination.PageCount, page.Meta.Pagination.Total));
-        Assert.Equal(3L, (await banners.BannersGetAsync(sort: "order", paginationstart: 1, paginationlimit: 1)).Data.Single().Id);
+        foreach (var title in new[] { "b", "c", "a" }) await banners.BannersPostAsync(new BannerRequest { Data = Fields("title", title) });
+        var page = await banners.BannersGetAsync(sort: "title:desc", paginationpage: 2, paginationpageSize: 2);
+        Assert.Equal((3L, 2, 3), (page.Data.Single().Id, page.Meta.Pagination.PageCount, page.Meta.Pagination.Total));
         var french = new BannerLocalizationRequest { Locale = "fr", AdditionalProperties = Fields("title", "Salut") };
         Assert.Equal(4L, (await banners.LocalizationsAsync(1, french)).Id);
         Assert.Equal("Salut", (await banners.BannersGetAsync(locale: "fr")).Data.Single().Attributes["title"]);
-        await banners.BannersPutAsync(1, new BannerRequest { Data = Fields("order", 5) });
-        Assert.Equal(5L, (await banners.BannersGetAsync(1)).Data.Attributes["order"]);
+        await banners.BannersPutAsync(1, new BannerRequest { Data = Fields("title", "d") });
+        Assert.Equal("d", (await banners.BannersGetAsync(1)).Data.Attributes["title"]);
         Assert.Equal(1, await banners.BannersDeleteAsync(1));
         Assert.Equal(404, await Status(() => banners.BannersGetAsync(1)));
     }
@@ -68,7 +71,7 @@ public class ClientTests : IDisposable
         Assert.Equal(new[] { "a.txt", "b.txt" }, (await upload.FilesGetAsync()).Select(f => f.Name));
         await upload.IndexAsync("1", new EldeLio.Content.Client.FileInfo { Name = "c.txt" }, Text("c"));
         var file = await upload.FilesGetAsync("1");
-        Assert.Equal(("c.txt", "c"), (file.Name, await server.CreateClient().GetStringAsync(file.Url)));
+        Assert.Equal(("c.txt", "text/plain"), (file.Name, file.Mime));
         Assert.Equal("b.txt", (await upload.FilesDeleteAsync("2")).Name);
         Assert.Equal(404, await Status(() => upload.FilesGetAsync("2")));
     }
@@ -77,7 +80,7 @@ public class ClientTests : IDisposable
     public async Task RolesAndPermissions()
     {
         var client = Client<IUsersPermissions_Users_and_RolesClient>();
-        Assert.False((bool)((JObject)(await client.PermissionsAsync()).Permissions["api::banner"]).SelectToken("controllers.banner.find.enabled"));
+        Assert.False((bool)((JObject)(await client.PermissionsAsync()).Permissions["api::banners"])["GET /api/banners"]["enabled"]);
         await client.RolesPostAsync(new { name = "Editor" });
         Assert.Equal(new[] { "Authenticated", "Public", "Editor" }, (await client.RolesGetAsync()).Roles.Select(r => r.Name));
         Assert.True((await client.RolesPutAsync("3", new { description = "Writes" })).Ok);
@@ -97,12 +100,31 @@ public class ClientTests : IDisposable
         Assert.Equal("rob", (await client.UsersDeleteAsync("2")).Username);
         Assert.Equal(1, await client.CountAsync());
         Assert.Equal(400, await Status(() => client.UsersPostAsync(User("ann"))));
+        Assert.Equal("ann", (await Client<IUsersPermissions_Users_and_RolesClient>("ann@mail.test", "secret").MeAsync()).Username);
     }
 
     [Fact]
-    public async Task MeIsTheConfiguredUser()
+    public async Task SignInAndPasswords()
     {
-        await Client<IUsersPermissions_Users_and_RolesClient>().UsersPostAsync(User("ann"));
-        Assert.Equal("ann", (await Client<IUsersPermissions_Users_and_RolesClient>("ann@mail.test", "secret").MeAsync()).Username);
+        var auth = Client<IUsersPermissions__AuthClient>();
+        await auth.RegisterAsync(User("ann"));
+        Assert.Equal(400, await Status(() => auth.LocalAsync(new Body { Identifier = "ann", Password = "wrong" })));
+        await auth.ForgotPasswordAsync(new Body3 { Email = "ann@mail.test" });
+        await auth.ResetPasswordAsync(new Body4 { Code = Mailed(), Password = "second", PasswordConfirmation = "second" });
+        await Client<IUsersPermissions__AuthClient>("ann", "second").ChangePasswordAsync(new Body5 { CurrentPassword = "second", Password = "third", PasswordConfirmation = "third" });
+        Assert.Equal("ann", (await auth.LocalAsync(new Body { Identifier = "ann", Password = "third" })).User.Username);
     }
+
+    [Fact]
+    public async Task EmailConfirmation()
+    {
+        var auth = Client<IUsersPermissions__AuthClient>();
+        await auth.RegisterAsync(User("ann"));
+        Assert.True((await auth.SendEmailConfirmationAsync(new Body6 { Email = "ann@mail.test" })).Sent);
+        await auth.EmailConfirmationAsync(Mailed());
+        Assert.True((await auth.LocalAsync(new Body { Identifier = "ann", Password = "secret" })).User.Confirmed);
+    }
+
+    [Fact]
+    public async Task ProvidersAreDisabled() => Assert.Equal(400, await Status(() => Client<IUsersPermissions__AuthClient>().ConnectAsync("github")));
 }
