@@ -356,7 +356,6 @@ namespace EldeLio.Content.Client
         public string Ext { get; set; }
         public string Mime { get; set; }
         public double Size { get; set; }
-        public string Url { get; set; }
     }
 
     public class UsersPermissionsUser
