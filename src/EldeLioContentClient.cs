@@ -377,7 +377,6 @@ namespace EldeLio.Content.Client
         public string Name { get; set; }
         public string Description { get; set; }
         public string Type { get; set; }
-        public long Nb_users { get; set; }
     }
 
     public class Response3
