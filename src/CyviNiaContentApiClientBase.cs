@@ -25,7 +25,7 @@ namespace EldeLio.Content.Client
             Config = config.Value;
         }
         
-        protected ValueTask<HttpRequestMessage> CreateHttpRequestMessageAsync(CancellationToken o)
+        protected ValueTask<HttpRequestMessage> CreateHttpRequestMessageAsync(CancellationToken cancellationToken)
         {
             var request = new HttpRequestMessage();
             // The token is not used and the request is returned already completed, with the basic
